@@ -44,13 +44,11 @@ public class Permutations : MonoBehaviour
 
     public string swap(string a, int i, int j)
     {
-        char temp;
         char[] charArray = a.ToCharArray();
-        temp = charArray[i];
+        char temp = charArray[i];
         charArray[i] = charArray[j];
         charArray[j] = temp;
-        string s = new string(charArray);
-        return s;
+        return new string(charArray);
     }
 
 }
